@@ -6,7 +6,7 @@ using Infrastructure;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Model;
 using ViewsAndViewModels.Interfaces;
 using ViewsAndViewModels.ViewModels;

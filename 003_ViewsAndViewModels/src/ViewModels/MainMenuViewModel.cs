@@ -3,7 +3,7 @@ using Infrastructure;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.PubSubEvents;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using ViewsAndViewModels.Interfaces;
 using ViewsAndViewModels.Views;
 

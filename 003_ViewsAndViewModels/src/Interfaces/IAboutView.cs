@@ -1,0 +1,8 @@
+using Infrastructure;
+
+namespace ViewsAndViewModels.Interfaces
+{
+  public interface IAboutView : IView
+  {
+  }
+}
