@@ -18,7 +18,11 @@ namespace Tests
     {
     }
 
-    public class FirstTwin : ITwinPlugin
+    public abstract class TwinBase : ITwinPlugin
+    {
+    }
+
+    public class FirstTwin : TwinBase
     {
     }
 

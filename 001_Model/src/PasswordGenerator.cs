@@ -142,7 +142,7 @@ namespace Model
 
         protected sealed class Randomizer
         {
-            private readonly RandomNumberGenerator _rand = RandomNumberGenerator.Create();
+            private static readonly RandomNumberGenerator _rand = RandomNumberGenerator.Create();
 
             /// <summary>
             /// Returns a shuffle of 0..count-1 made by count*count random swaps, so every index

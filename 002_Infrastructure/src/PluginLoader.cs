@@ -38,11 +38,11 @@ namespace Infrastructure
                         {
                             Type t = types[i];
                             // Only the simple interface name is compared, not the namespace.
-                            // CreateInstance needs a public parameterless constructor. If it
-                            // throws, the rest of that library is skipped, but instances already
-                            // added from it stay in the list.
+                            // Abstract classes and interfaces are passed over. CreateInstance needs
+                            // a public parameterless constructor. If it throws, the rest of that
+                            // library is skipped, but instances already added from it stay in the list.
                             plugins.AddRange(from iface in t.GetInterfaces()
-                                .Where(x => x.Name == tyString) select (Activator.CreateInstance(t) as T));
+                                .Where(x => x.Name == tyString && !t.IsAbstract) select (Activator.CreateInstance(t) as T));
                         }
                     }
                     catch (Exception ex)
