@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Reflection;
-using System.Globalization;
 using System.Windows;
 using Microsoft.Practices.Prism.Logging;
 
@@ -19,11 +18,11 @@ namespace Infrastructure
             List<T> plugins = new List<T>();  
             try
             {
-                string tyString = typeof(T).Name.ToString(CultureInfo.InvariantCulture);
+                string typeName = typeof(T).Name;
 
                 // Logs before the search, so the directory name is recorded even when the search
                 // throws.
-                logger.Log(string.Format("Locating plugins of type {0} in directory {1}", tyString, pluginDirectoryName), Category.Info, Priority.Low);
+                logger.Log(string.Format("Locating plugins of type {0} in directory {1}", typeName, pluginDirectoryName), Category.Info, Priority.Low);
                 // A missing directory makes GetFiles throw, which is logged and rethrown below.
                 DirectoryInfo dir = new DirectoryInfo(pluginDirectoryName);
                 foreach (FileInfo fi in dir.GetFiles("*.dll", SearchOption.AllDirectories))
@@ -42,7 +41,7 @@ namespace Infrastructure
                             // a public parameterless constructor. If it throws, the rest of that
                             // library is skipped, but instances already added from it stay in the list.
                             plugins.AddRange(from iface in t.GetInterfaces()
-                                .Where(x => x.Name == tyString && !t.IsAbstract) select (Activator.CreateInstance(t) as T));
+                                .Where(x => x.Name == typeName && !t.IsAbstract) select (Activator.CreateInstance(t) as T));
                         }
                     }
                     catch (Exception ex)

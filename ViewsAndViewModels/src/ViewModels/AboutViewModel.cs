@@ -32,7 +32,7 @@ namespace ViewsAndViewModels.ViewModels
     }
 
     //need to do this in case the main window calls back so we can enable/disable CanExec
-    private void ChangingContentViewHandler(string obj)
+    private void ChangingContentViewHandler(string viewName)
     {
       OkCommand.RaiseCanExecuteChanged();
     }

@@ -93,7 +93,7 @@ namespace ViewsAndViewModels.ViewModels
     }
 
     /// <summary>
-    /// HandPropertyLeft property
+    /// IsLeftHandChecked property
     /// </summary>
     [Description("If generated password will contain left-handed keys, bound to a checkbox")]
     public bool IsLeftHandChecked

@@ -48,7 +48,7 @@ namespace ViewsAndViewModels.ViewModels
     /// <summary>
     /// Need to raise each CanExecuteChanged with new state
     /// </summary>
-    private void ChangingContentViewHandler(string obj)
+    private void ChangingContentViewHandler(string viewName)
     {
       HelpAboutCommand.RaiseCanExecuteChanged();
       HelpCommand.RaiseCanExecuteChanged();
@@ -64,9 +64,9 @@ namespace ViewsAndViewModels.ViewModels
       if (iRegionManager != null)
       {
         // This activates the About view the module already added, not a new instance.
-        var oldView = iRegionManager.Regions[RegionNames.ContentRegion].GetView(ViewNames.AboutViewName);
+        var aboutView = iRegionManager.Regions[RegionNames.ContentRegion].GetView(ViewNames.AboutViewName);
         // sets active view
-        iRegionManager.Regions[RegionNames.ContentRegion].Activate(oldView);
+        iRegionManager.Regions[RegionNames.ContentRegion].Activate(aboutView);
         iRegionManager.Regions[RegionNames.ContentRegion].Context = ViewNames.AboutViewName;
         var eventAggregator = ServiceLocator.Current.GetInstance<IEventAggregator>();
         eventAggregator.GetEvent<ChangingMainContentView>().Publish(ViewNames.AboutViewName);
