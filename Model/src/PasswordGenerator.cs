@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Globalization;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -97,8 +96,7 @@ namespace Model
                 // right-hand keys plus 16 upper-case.
                 for (int curr = 0; curr < length; curr++)
                 {
-                    password.Append(
-                        eligibleCharacters[randomIndexes[curr]].ToString(CultureInfo.InvariantCulture));
+                    password.Append(eligibleCharacters[randomIndexes[curr]]);
                 }
 
                 // If all trials fail, the last candidate is returned even though it does not pass
@@ -181,7 +179,7 @@ namespace Model
 
                 uint range = (uint)maxExclusive;
                 // Values at or above limit are rejected so the modulo is unbiased; for range 10,
-                // limit is 4294967290 and the top 5 values are redrawn.
+                // limit is 4294967290 and the top 6 values are redrawn.
                 uint limit = uint.MaxValue - (uint.MaxValue % range);
                 byte[] bytes = new byte[4];
                 uint value;
